@@ -223,14 +223,15 @@ public class ButtonClick : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Waits one clip length so the click finishes before the scene changes. audio.clip must be
-    /// assigned.
+    /// Waits one clip length so the click finishes before the scene changes, then opens the
+    /// loading screen, which opens level. audio.clip must be assigned.
     /// </summary>
     IEnumerator playSoundThenLoad(string level)
     {
         audio.Play();
         yield return new WaitForSeconds(audio.clip.length);
-        Application.LoadLevel(level);
+        Splashscreen.nextLevel = level;
+        Application.LoadLevel("loading");
     }
 
     IEnumerator playSoundThenExit()

@@ -24,10 +24,10 @@ public class Scoreboard : MonoBehaviour {
 	void Start () {
 		
 		Debug.Log("Skor Benar: "+scoreBenar + " Skor salah: "+scoreSalah);
-		// Stars depend on wrong answers. With totalSoal 20, 11 to 19 wrong gives 2 stars and any
-		// other count gives 3.
+		// Stars depend on wrong answers. With totalSoal 20, 20 or more wrong gives 1 star, 11 to
+		// 19 gives 2 and fewer gives 3.
 		if(scoreSalah >= totalSoal){
-			gotStar = 3;
+			gotStar = 1;
 		}else if(scoreSalah>(totalSoal/2)){
 			gotStar = 2;
 		}else{

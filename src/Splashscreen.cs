@@ -54,8 +54,7 @@ public class Splashscreen : MonoBehaviour {
         if (timer <= 0)
         {
             timer = 0;
-            // nextLevel is static and never assigned here; it must be set before this runs, or
-            // Equals throws on null.
+            // nextLevel is static and set by ButtonClick before it opens this scene.
             if (!nextLevel.Equals(string.Empty))
             {
                 Application.LoadLevel(nextLevel);
