@@ -173,56 +173,38 @@ public static class Scenes
     static void TebakHijaiyahScene()
     {
         Clicker("sub menu", 4.3f, "main menu");
-        TebakHijaiyah quiz = Script<TebakHijaiyah>("TebakHijaiyah", null);
-        quiz.soal = new TebakHijaiyah.SoalHijaiyah[20];
-        for (int i = 0; i < quiz.soal.Length; i++)
-            quiz.soal[i] = new TebakHijaiyah.SoalHijaiyah();
+        TebakHijaiyah quiz = Quiz<TebakHijaiyah>();
+        quiz.soal = Entries<TebakHijaiyah.SoalHijaiyah>(20);
         quiz.soalHijaiyahNamePrefix = Pages("soal_", quiz.soal.Length);
-        quiz.audioJawabanBenarIndo = Praise("bagus", "pintar");
-        quiz.audioJawabanBenarEnglish = Praise("good", "great");
-        quiz.audioJawabanSalah = new AudioClip("salah", 0.5f);
     }
 
     static void TebakHarokatScene()
     {
         Clicker("sub menu", 4.3f, "main menu");
-        TebakHarokat quiz = Script<TebakHarokat>("TebakHarokat", null);
-        quiz.soal = new TebakHarokat.SoalHijaiyah[20];
-        for (int i = 0; i < quiz.soal.Length; i++)
-            quiz.soal[i] = new TebakHarokat.SoalHijaiyah();
+        TebakHarokat quiz = Quiz<TebakHarokat>();
+        quiz.soal = Entries<TebakHarokat.SoalHijaiyah>(20);
         quiz.soalHijaiyahNamePrefix = Pages("soal_", quiz.soal.Length);
         Drawn("bubble_cewek", 2, 1.3f);
         Drawn("bubble_cowok", -2.2f, 0.89f);
-        quiz.audioJawabanBenarIndo = Praise("bagus", "pintar");
-        quiz.audioJawabanBenarEnglish = Praise("good", "great");
-        quiz.audioJawabanSalah = new AudioClip("salah", 0.5f);
     }
 
     static void TebakSuratScene()
     {
         Clicker("sub menu", 4.3f, "main menu");
-        TebakSurat quiz = Script<TebakSurat>("TebakSurat", null);
-        quiz.soal = new TebakSurat.SoalHijaiyah[3];
+        TebakSurat quiz = Quiz<TebakSurat>();
+        quiz.soal = Entries<TebakSurat.SoalHijaiyah>(3);
         for (int i = 0; i < quiz.soal.Length; i++)
-            quiz.soal[i] = new TebakSurat.SoalHijaiyah { soal = new Sprite("surat_" + (i + 1)) };
+            quiz.soal[i].soal = new Sprite("surat_" + (i + 1));
         Drawn("pic_soal", 0, 2);
         Answers();
-        quiz.audioJawabanBenarIndo = Praise("bagus", "pintar");
-        quiz.audioJawabanBenarEnglish = Praise("good", "great");
-        quiz.audioJawabanSalah = new AudioClip("salah", 0.5f);
     }
 
     static void TebakTajwidScene()
     {
         Clicker("sub menu", 4.3f, "main menu");
-        TebakTajwid quiz = Script<TebakTajwid>("TebakTajwid", null);
-        quiz.soal = new TebakTajwid.SoalTajwid[18];
-        for (int i = 0; i < quiz.soal.Length; i++)
-            quiz.soal[i] = new TebakTajwid.SoalTajwid();
+        TebakTajwid quiz = Quiz<TebakTajwid>();
+        quiz.soal = Entries<TebakTajwid.SoalTajwid>(18);
         quiz.soalHijaiyahNamePrefix = Pages("soal_", quiz.soal.Length);
-        quiz.audioJawabanBenarIndo = Praise("bagus", "pintar");
-        quiz.audioJawabanBenarEnglish = Praise("good", "great");
-        quiz.audioJawabanSalah = new AudioClip("salah", 0.5f);
     }
 
     static void ScoreboardScene()
@@ -295,9 +277,25 @@ public static class Scenes
             Button("abcd"[i].ToString(), -4.5f + 3 * i, -2);
     }
 
-    static AudioClip[] Praise(string first, string second)
+    /// <summary>
+    /// A quiz with its praise in both languages and its buzzer; the four quizzes name these fields
+    /// alike, and the Inspector sets them by name too.
+    /// </summary>
+    static T Quiz<T>() where T : MonoBehaviour, new()
     {
-        return new[] { new AudioClip(first, 0.6f), new AudioClip(second, 0.6f) };
+        T quiz = Script<T>(typeof(T).Name, null);
+        typeof(T).GetField("audioJawabanBenarIndo").SetValue(quiz, new[] { new AudioClip("bagus", 0.6f), new AudioClip("pintar", 0.6f) });
+        typeof(T).GetField("audioJawabanBenarEnglish").SetValue(quiz, new[] { new AudioClip("good", 0.6f), new AudioClip("great", 0.6f) });
+        typeof(T).GetField("audioJawabanSalah").SetValue(quiz, new AudioClip("salah", 0.5f));
+        return quiz;
+    }
+
+    static T[] Entries<T>(int count) where T : new()
+    {
+        T[] entries = new T[count];
+        for (int i = 0; i < count; i++)
+            entries[i] = new T();
+        return entries;
     }
 
     static AudioClip Click()

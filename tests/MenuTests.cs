@@ -31,6 +31,7 @@ public class MenuTests : GameTest
         Wait(0.5f);
         Assert.Equal("sub menu", Application.loadedLevelName);
         Assert.True(interstitial.Shown);
+        Assert.True(Ad("interstitial").Loaded);
     }
 
     [Fact]
@@ -103,13 +104,15 @@ public class MenuTests : GameTest
     {
         Tap("open_sub_menu");
         List<string> shown = new List<string>();
-        for (int frame = 0; frame < 600 && Application.loadedLevelName != "sub menu"; frame++)
+        int frame = 0;
+        for (; frame < 600 && Application.loadedLevelName != "sub menu"; frame++)
         {
             Engine.Frame();
             shown.AddRange(Labels().Where(label => !shown.Contains(label)));
         }
         Assert.Equal(new[] { "Loading... 2", "Loading... 1", "Loading... 0" }, shown);
         Assert.Equal("sub menu", Application.loadedLevelName);
+        Assert.InRange(frame / 60f, 6, 6.5f);
     }
 
     [Fact]
@@ -138,14 +141,17 @@ public class MenuTests : GameTest
         Wait(0.1f);
         Assert.Equal("English", LanguageSetting.language);
         Assert.Equal("eng", LanguageSetting.GetISO3Language());
-        CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
-        Wait(0.1f);
-        Assert.Equal("English", LanguageSetting.language);
-        Tap("lang_indo");
-        Wait(0.5f);
-        CultureInfo.CurrentCulture = new CultureInfo("en-US");
+        CultureInfo.CurrentCulture = new CultureInfo("id-ID");
         Wait(0.1f);
         Assert.Equal("Indonesia", LanguageSetting.language);
+        CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+        Wait(0.1f);
+        Assert.Equal("Indonesia", LanguageSetting.language);
+        Tap("lang_eng");
+        Wait(0.5f);
+        CultureInfo.CurrentCulture = new CultureInfo("id-ID");
+        Wait(0.1f);
+        Assert.Equal("English", LanguageSetting.language);
     }
 
     [Fact]

@@ -19,21 +19,29 @@ public class QuizTests : GameTest
         Wait(0.1f);
     }
 
+    /// <summary>
+    /// Answers every question right and gives the prompts asked.
+    /// </summary>
+    static List<string> AskAll(MonoBehaviour quiz, int count)
+    {
+        List<string> asked = new List<string>();
+        for (int i = 0; i < count; i++)
+        {
+            asked.Add(Question().text);
+            AnswerRight(quiz);
+        }
+        return asked;
+    }
+
     [Fact]
     public void LetterQuizAsksTwentyLettersOnceEachThenScores()
     {
         Open("sub menu", "tebak hijaiyah");
         TebakHijaiyah quiz = Script<TebakHijaiyah>();
-        List<string> asked = new List<string> { Question().text };
         AnswerWrong(quiz);
         Assert.Contains("play: salah", Output);
         Assert.Contains("1", Labels());
-        for (int i = 0; i < 19; i++)
-        {
-            AnswerRight(quiz);
-            asked.Add(Question().text);
-        }
-        AnswerRight(quiz);
+        List<string> asked = AskAll(quiz, 20);
         Assert.Matches("play: (bagus|pintar)", Output);
         Assert.Equal(20, asked.Distinct().Count());
         Assert.Contains("Syin", asked);
@@ -89,6 +97,12 @@ public class QuizTests : GameTest
         AnswerRight(quiz);
         Assert.Equal("Shee", Question().text);
         Assert.Matches("play: (good|great)", Output);
+        Tap("button_corner_back");
+        Wait(0.5f);
+        Open("tebak hijaiyah");
+        List<string> asked = AskAll(Script<TebakHijaiyah>(), 20);
+        Assert.Contains("Sheen", asked);
+        Assert.DoesNotContain("Syin", asked);
     }
 
     [Fact]
