@@ -129,7 +129,11 @@ namespace UnityEngine
         {
             StringBuilder text = new StringBuilder("scene: " + Application.loadedLevelName + "\n");
             foreach (GameObject item in Visible())
-                text.AppendFormat("  object {0} at ({1:0.##}, {2:0.##})\n", item.name, item.transform.position.x, item.transform.position.y);
+            {
+                Sprite sprite = item.GetComponent<SpriteRenderer>().sprite;
+                string shows = sprite == null || sprite.name == item.name ? string.Empty : " showing " + sprite.name;
+                text.AppendFormat("  object {0}{1} at ({2:0.##}, {3:0.##})\n", item.name, shows, item.transform.position.x, item.transform.position.y);
+            }
             foreach (string label in Labels.Select(label => label.text).Distinct())
                 text.AppendFormat("  label \"{0}\"\n", label);
             foreach (GameObject item in objects.Where(item => item.activeInHierarchy && item.GetComponent<UI.Text>() != null))
