@@ -93,12 +93,11 @@ public static class Scenes
         MengenalHijaiyah letters = Script<MengenalHijaiyah>("MengenalHijaiyah", null);
         string[] names = { "alif", "ba", "ta" };
         letters.audioIndo = new AudioClip[names.Length];
-        letters.audioList = new MengenalHijaiyah.AudioList[names.Length];
+        letters.audioList = Entries<MengenalHijaiyah.AudioList>(names.Length);
         for (int i = 0; i < names.Length; i++)
         {
             Button(names[i], -3 + 3 * i, 0);
             letters.audioIndo[i] = new AudioClip(names[i], 0.5f);
-            letters.audioList[i] = new MengenalHijaiyah.AudioList();
         }
     }
 
@@ -151,7 +150,7 @@ public static class Scenes
         }
         Button("buttonSoundPlay", 0, -2.5f);
         ButtonNextPrevHijaiyah pager = Pager("kata_", new[] { "Kitaabun: buku", "Qalamun: pena", "Baabun: pintu" }, new[] { "Kitaabun: book", "Qalamun: pen", "Baabun: door" });
-        pager.modes = new[] { new ButtonNextPrevHijaiyah.Modes { mode = Button("shortcut_baabun", 5, -2.5f).GetComponent<SpriteRenderer>().sprite, page = 3 } };
+        pager.modes = new[] { new ButtonNextPrevHijaiyah.Modes { mode = ButtonSprite("shortcut_baabun", 5, -2.5f), page = 3 } };
         pager.useSubTitle = true;
         pager.fontLatinSize = 30;
         pager.fontXLatinposition = 590;
@@ -166,8 +165,8 @@ public static class Scenes
         pager.gameobjectNamePrefix = "tajwid_";
         for (int i = 1; i <= pager.maximumPage; i++)
             Drawn("tajwid_" + i, 0, 0.5f);
-        pager.button = new[] { new ButtonNextPrev.Buttons { sprite = NavigationButton("buttonNext", 7) }, new ButtonNextPrev.Buttons { sprite = NavigationButton("buttonPrev", -7) } };
-        pager.modes = new[] { new ButtonNextPrev.Modes { mode = Button("mode_idgham", 5, -2.5f).GetComponent<SpriteRenderer>().sprite, page = 3 } };
+        pager.button = new[] { new ButtonNextPrev.Buttons { sprite = ButtonSprite("buttonNext", 7, -4) }, new ButtonNextPrev.Buttons { sprite = ButtonSprite("buttonPrev", -7, -4) } };
+        pager.modes = new[] { new ButtonNextPrev.Modes { mode = ButtonSprite("mode_idgham", 5, -2.5f), page = 3 } };
     }
 
     static void TebakHijaiyahScene()
@@ -230,8 +229,8 @@ public static class Scenes
         click.button = new ButtonClick.Buttons[scenes.Length];
         for (int i = 0; i < scenes.Length; i++)
         {
-            GameObject open = Button("open_" + scenes[i].Replace(' ', '_'), -4.5f + 3 * (i % 4), y - 2 * (i / 4));
-            click.button[i] = new ButtonClick.Buttons { sprite = open.GetComponent<SpriteRenderer>().sprite, scene = scenes[i] };
+            Sprite open = ButtonSprite("open_" + scenes[i].Replace(' ', '_'), -4.5f + 3 * (i % 4), y - 2 * (i / 4));
+            click.button[i] = new ButtonClick.Buttons { sprite = open, scene = scenes[i] };
         }
         if (previousScene != null)
         {
@@ -246,7 +245,7 @@ public static class Scenes
     static ButtonNextPrevHijaiyah Pager(string prefix, string[] indonesian, string[] english)
     {
         ButtonNextPrevHijaiyah pager = Script<ButtonNextPrevHijaiyah>("ButtonNextPrevHijaiyah", Click());
-        pager.button = new[] { new ButtonNextPrevHijaiyah.Buttons { sprite = NavigationButton("buttonNext", 7) }, new ButtonNextPrevHijaiyah.Buttons { sprite = NavigationButton("buttonPrev", -7) } };
+        pager.button = new[] { new ButtonNextPrevHijaiyah.Buttons { sprite = ButtonSprite("buttonNext", 7, -4) }, new ButtonNextPrevHijaiyah.Buttons { sprite = ButtonSprite("buttonPrev", -7, -4) } };
         pager.modes = new ButtonNextPrevHijaiyah.Modes[0];
         pager.maximumPage = indonesian.Length;
         pager.gameobjectNamePrefix = prefix;
@@ -310,9 +309,12 @@ public static class Scenes
         return caption;
     }
 
-    static Sprite NavigationButton(string name, float x)
+    /// <summary>
+    /// A button's sprite, for the scripts that match a tapped object by sprite name.
+    /// </summary>
+    static Sprite ButtonSprite(string name, float x, float y)
     {
-        return Button(name, x, -4).GetComponent<SpriteRenderer>().sprite;
+        return Button(name, x, y).GetComponent<SpriteRenderer>().sprite;
     }
 
     /// <summary>

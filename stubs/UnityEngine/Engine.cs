@@ -146,9 +146,7 @@ namespace UnityEngine
         /// </summary>
         public static void Reset()
         {
-            objects.Clear();
-            behaviours.Clear();
-            routines.Clear();
+            ClearScene();
             Labels.Clear();
             pendingLevel = null;
             Stopped = false;
@@ -206,6 +204,16 @@ namespace UnityEngine
             Debug.Log(e.GetType().Name + ": " + e.Message + " (" + behaviour.GetType().Name + "." + where + ")");
         }
 
+        /// <summary>
+        /// Ends the loaded scene's objects, their behaviours and their coroutines.
+        /// </summary>
+        private static void ClearScene()
+        {
+            objects.Clear();
+            behaviours.Clear();
+            routines.Clear();
+        }
+
         private static void Load()
         {
             string name = pendingLevel;
@@ -216,9 +224,7 @@ namespace UnityEngine
                 Debug.Log("Level '" + name + "' couldn't be loaded because it has not been added to the build settings.");
                 return;
             }
-            objects.Clear();
-            behaviours.Clear();
-            routines.Clear();
+            ClearScene();
             Application.loadedLevelName = name;
             Debug.Log("scene: " + name);
             build();
