@@ -6,7 +6,7 @@ using GoogleMobileAds.Api;
 
 /// <summary>
 /// Ads live in static fields so any scene's script can show or hide them. Start requests both
-/// banners and one interstitial.
+/// banners, once for the run, and one interstitial.
 /// </summary>
 public class Admob : MonoBehaviour {
     public static BannerView bannerView = null;
@@ -18,7 +18,8 @@ public class Admob : MonoBehaviour {
 
     // Use this for initialization
 	void Start () {
-        RequestBanner();
+        if (bannerView == null)
+            RequestBanner();
         RequestInterstitial();
 	}
 

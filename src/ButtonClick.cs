@@ -23,8 +23,7 @@ public class ButtonClick : MonoBehaviour {
     public bool useAdmobOnThisScene = true;
 
     /// <summary>
-    /// The hit object's name must equal the sprite's name. The corner-button names are only checked
-    /// inside the loop over this array, so it needs at least one entry.
+    /// The hit object's name must equal the sprite's name.
     /// </summary>
     public Buttons[] button;
 
@@ -94,118 +93,118 @@ public class ButtonClick : MonoBehaviour {
                         
                     }
                 }
-                else if (hit.collider.gameObject.name.Equals("button_corner_exit"))
+            }
+            if (hit.collider.gameObject.name.Equals("button_corner_exit"))
+            {
+                if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
                 {
-                    if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
+                    audio.Play();
+                    if (audio.isPlaying)
                     {
-                        audio.Play();
-                        if (audio.isPlaying)
-                        {
-                            StartCoroutine(playSoundThenExit());
-                        }
+                        StartCoroutine(playSoundThenExit());
                     }
                 }
-                else if (hit.collider.gameObject.name.Equals("button_corner_back"))
+            }
+            else if (hit.collider.gameObject.name.Equals("button_corner_back"))
+            {
+                if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
                 {
-                    if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
+                    audio.Play();
+                    if (audio.isPlaying)
                     {
-                        audio.Play();
-                        if (audio.isPlaying)
-                        {
-                            StartCoroutine(Animate(hit.collider.gameObject.transform, 0.1f, .15f));
-                            StartCoroutine(playSoundThenBack());
-                        }
+                        StartCoroutine(Animate(hit.collider.gameObject.transform, 0.1f, .15f));
+                        StartCoroutine(playSoundThenBack());
                     }
                 }
-                else if (hit.collider.gameObject.name.Equals("button_corner_facebook"))
+            }
+            else if (hit.collider.gameObject.name.Equals("button_corner_facebook"))
+            {
+                if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
                 {
-                    if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
-                    {
-                        audio.Play();
-                        if (audio.isPlaying)
-                            StartCoroutine(playSoundThenLoadURL("https://www.facebook.com/sample.studio"));
-                    }
+                    audio.Play();
+                    if (audio.isPlaying)
+                        StartCoroutine(playSoundThenLoadURL("https://www.facebook.com/sample.studio"));
                 }
-                else if (hit.collider.gameObject.name.Equals("button_corner_playstore"))
+            }
+            else if (hit.collider.gameObject.name.Equals("button_corner_playstore"))
+            {
+                if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
                 {
-                    if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
-                    {
-                        audio.Play();
-                        if (audio.isPlaying)
-                            StartCoroutine(playSoundThenLoadURL("https://play.google.com/store/apps/developer?id=Sample%20Studio"));
-                    }
+                    audio.Play();
+                    if (audio.isPlaying)
+                        StartCoroutine(playSoundThenLoadURL("https://play.google.com/store/apps/developer?id=Sample%20Studio"));
                 }
-                else if (hit.collider.gameObject.name.Equals("button_corner_rate"))
+            }
+            else if (hit.collider.gameObject.name.Equals("button_corner_rate"))
+            {
+                if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
                 {
-                    if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
-                    {
-                        audio.Play();
-                        if (audio.isPlaying)
-                            StartCoroutine(playSoundThenLoadURL("https://play.google.com/store/apps/details?id=com.example.belajaralquran"));
-                    }
+                    audio.Play();
+                    if (audio.isPlaying)
+                        StartCoroutine(playSoundThenLoadURL("https://play.google.com/store/apps/details?id=com.example.belajaralquran"));
                 }
-                else if (hit.collider.gameObject.name.Equals("buttonReload"))
+            }
+            else if (hit.collider.gameObject.name.Equals("buttonReload"))
+            {
+                if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
                 {
-                    if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
-                    {
-                        audio.Play();
-                        if (audio.isPlaying)
-                            StartCoroutine(playSoundThenLoad(Scoreboard.previousScene));
-                    }
+                    audio.Play();
+                    if (audio.isPlaying)
+                        StartCoroutine(playSoundThenLoad(Scoreboard.previousScene));
                 }
-                else if (hit.collider.gameObject.name.Equals("button_corner_setting"))
+            }
+            else if (hit.collider.gameObject.name.Equals("button_corner_setting"))
+            {
+                if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
                 {
-                    if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
-                    {
-                        audio.Play();
-                        if (audio.isPlaying)
-                            StartCoroutine(playSoundThenLoadSetting());
-                    }
+                    audio.Play();
+                    if (audio.isPlaying)
+                        StartCoroutine(playSoundThenLoadSetting());
                 }
-                else if (hit.collider.gameObject.name.Equals("ic_facebook"))
+            }
+            else if (hit.collider.gameObject.name.Equals("ic_facebook"))
+            {
+                if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
                 {
-                    if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
-                    {
-                        audio.Play();
-                        if (audio.isPlaying)
-                            StartCoroutine(playSoundThenLoadURL("https://www.facebook.com/sample.studio"));
-                    }
+                    audio.Play();
+                    if (audio.isPlaying)
+                        StartCoroutine(playSoundThenLoadURL("https://www.facebook.com/sample.studio"));
                 }
-                else if (hit.collider.gameObject.name.Equals("ic_twitter"))
+            }
+            else if (hit.collider.gameObject.name.Equals("ic_twitter"))
+            {
+                if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
                 {
-                    if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
-                    {
-                        audio.Play();
-                        if (audio.isPlaying)
-                            StartCoroutine(playSoundThenLoadURL("https://twitter.com/SampleStudio"));
-                    }
+                    audio.Play();
+                    if (audio.isPlaying)
+                        StartCoroutine(playSoundThenLoadURL("https://twitter.com/SampleStudio"));
                 }
-                else if (hit.collider.gameObject.name.Equals("ic_mail"))
+            }
+            else if (hit.collider.gameObject.name.Equals("ic_mail"))
+            {
+                if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
                 {
-                    if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
-                    {
-                        audio.Play();
-                        if (audio.isPlaying)
-                            StartCoroutine(playSoundThenSendMail("Review Aplikasi Belajar Berhitung"));
-                    }
+                    audio.Play();
+                    if (audio.isPlaying)
+                        StartCoroutine(playSoundThenSendMail("Review Aplikasi Belajar Berhitung"));
                 }
-                else if (hit.collider.gameObject.name.Equals("button_close_promo"))
+            }
+            else if (hit.collider.gameObject.name.Equals("button_close_promo"))
+            {
+                if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
                 {
-                    if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
-                    {
-                        audio.Play();
-                        if (audio.isPlaying)
-                            StartCoroutine(playSoundThenLoad("main menu"));
-                    }
+                    audio.Play();
+                    if (audio.isPlaying)
+                        StartCoroutine(playSoundThenLoad("main menu"));
                 }
-                else if (hit.collider.gameObject.name.Equals("belajar-berhitung") || hit.collider.gameObject.name.Equals("belajar-berhitung-english"))
+            }
+            else if (hit.collider.gameObject.name.Equals("belajar-berhitung") || hit.collider.gameObject.name.Equals("belajar-berhitung-english"))
+            {
+                if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
                 {
-                    if (Input.GetMouseButtonUp(0) || Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
-                    {
-                        audio.Play();
-                        if (audio.isPlaying)
-                            StartCoroutine(playSoundThenLoadURL("https://play.google.com/store/apps/details?id=com.example.belajarbersamasikembar"));
-                    }
+                    audio.Play();
+                    if (audio.isPlaying)
+                        StartCoroutine(playSoundThenLoadURL("https://play.google.com/store/apps/details?id=com.example.belajarbersamasikembar"));
                 }
             }
         }

@@ -31,6 +31,7 @@ public abstract class GameTest
         Setting.settingState = Setting.SettingState.disappear;
         ButtonNextPrevHijaiyah.currentPage = 1;
         AdClientStandIn.Ads.Clear();
+        Admob.bannerView = null;
         Scenes.Register();
         Application.LoadLevel("main menu");
         Engine.Frame();
@@ -43,6 +44,14 @@ public abstract class GameTest
     protected string Output
     {
         get { return output.ToString(); }
+    }
+
+    /// <summary>
+    /// The printed lines that start with prefix, in order.
+    /// </summary>
+    protected List<string> Printed(string prefix)
+    {
+        return Output.Split('\n').Where(line => line.StartsWith(prefix)).ToList();
     }
 
     protected static void Tap(string name)

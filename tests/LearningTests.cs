@@ -145,10 +145,9 @@ public class LearningTests : GameTest
     {
         Open("menu harokat");
         Assert.True(Active("page_fatkha") && !Active("page_kasroh"));
-        ButtonHarokat menu = Script<ButtonHarokat>();
         Tap("button_kasroh");
-        Assert.Equal("page_kasroh", menu.selected);
+        Assert.True(Active("page_kasroh") && !Active("page_fatkha"));
         Tap("button_fatkha");
-        Assert.Equal("page_fatkha", menu.selected);
+        Assert.True(Active("page_fatkha") && !Active("page_kasroh"));
     }
 }

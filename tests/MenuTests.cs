@@ -32,6 +32,11 @@ public class MenuTests : GameTest
         Assert.Equal("sub menu", Application.loadedLevelName);
         Assert.True(interstitial.Shown);
         Assert.True(Ad("interstitial").Loaded);
+        Tap("button_corner_back");
+        Wait(0.5f);
+        Assert.Equal("main menu", Application.loadedLevelName);
+        Assert.Same(small, Ad("320x50"));
+        Assert.DoesNotContain(AdClientStandIn.Ads, ad => ad.Size != null && ad.Shown);
     }
 
     [Fact]
@@ -58,6 +63,7 @@ public class MenuTests : GameTest
         Tap("button_corner_exit");
         Wait(0.5f);
         Assert.True(Engine.Stopped);
+        Assert.Single(Printed("quit"));
     }
 
     [Fact]
@@ -91,12 +97,15 @@ public class MenuTests : GameTest
         Tap("ic_twitter");
         Tap("ic_mail");
         Wait(0.5f);
-        Assert.Contains("open url: https://www.facebook.com/sample.studio", Output);
-        Assert.Contains("open url: https://play.google.com/store/apps/developer?id=Sample%20Studio", Output);
-        Assert.Contains("open url: https://play.google.com/store/apps/details?id=com.example.belajaralquran", Output);
-        Assert.Contains("open url: https://play.google.com/store/apps/details?id=com.example.belajarbersamasikembar", Output);
-        Assert.Contains("open url: https://twitter.com/SampleStudio", Output);
-        Assert.Contains("open url: mailto:contact@studio.example?subject=Review Aplikasi Belajar Berhitung", Output);
+        Assert.Equal(new[]
+        {
+            "open url: https://www.facebook.com/sample.studio",
+            "open url: https://play.google.com/store/apps/developer?id=Sample%20Studio",
+            "open url: https://play.google.com/store/apps/details?id=com.example.belajaralquran",
+            "open url: https://play.google.com/store/apps/details?id=com.example.belajarbersamasikembar",
+            "open url: https://twitter.com/SampleStudio",
+            "open url: mailto:contact@studio.example?subject=Review Aplikasi Belajar Berhitung",
+        }, Printed("open url: "));
     }
 
     [Fact]
