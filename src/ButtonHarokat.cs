@@ -19,6 +19,8 @@ public class ButtonHarokat : MonoBehaviour {
 		// objects, so every name must match an object that is active when the scene starts; the
 		// pages found here are kept for the tabs.
 		pages = new GameObject[gameObjectName.Length];
+		for(int i = 0;i<gameObjectName.Length;i++)
+			pages[i] = GameObject.Find(gameObjectName[i]);
 		openPage(gameObjectName[0]);
 	}
 	
@@ -52,8 +54,6 @@ public class ButtonHarokat : MonoBehaviour {
 	void openPage(string name){
 		
 		for(int i = 0;i<gameObjectName.Length;i++){
-			if(pages[i] == null)
-				pages[i] = GameObject.Find(gameObjectName[i]);
 			gameObjectTemp = pages[i];
 			if(!gameObjectName[i].Equals(name)){
 				gameObjectTemp.SetActive(false);
