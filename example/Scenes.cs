@@ -149,7 +149,8 @@ public static class Scenes
             sound.audioList[i] = new AudioClip(words[i], 1);
         }
         Button("buttonSoundPlay", 0, -2.5f);
-        ButtonNextPrevHijaiyah pager = Pager("kata_", new[] { "Kitaabun: buku", "Qalamun: pena", "Baabun: pintu" }, new[] { "Kitaabun: book", "Qalamun: pen", "Baabun: door" });
+        ButtonNextPrevHijaiyah pager = Pager("kata_", new[] { "Buku", "Pena", "Pintu" }, new[] { "Book", "Pen", "Door" });
+        pager.stringTitleLatin = new[] { "Kitaabun", "Qalamun", "Baabun" };
         pager.modes = new[] { new ButtonNextPrevHijaiyah.Modes { mode = ButtonSprite("shortcut_baabun", 5, -2.5f), page = 3 } };
         pager.useSubTitle = true;
         pager.fontLatinSize = 30;
@@ -252,7 +253,6 @@ public static class Scenes
         pager.useStringPagination = true;
         pager.stringTitleIndo = indonesian;
         pager.stringTitleEnglish = english;
-        pager.stringTitleLatin = indonesian;
         pager.fontSize = 40;
         pager.fontXposition = 590;
         pager.fontYposition = 20;

@@ -372,7 +372,8 @@ public class ButtonHijaiyah : MonoBehaviour {
 	void Update () {
 		
 		// The mode picks the text table. Entry i of that table is shown for audioList[i], so both
-		// must keep the same order. Tajwid turns off the bounce and assigns no table.
+		// must keep the same order. Tajwid turns off the bounce and assigns no table, so its label
+		// stays as it is.
 		if(mode==Mode.Hijaiyah){
 			if(!LanguageSetting.language.Equals("Indonesia")){
 				hijaiyahString = hijaiyahEnglish;
@@ -413,7 +414,7 @@ public class ButtonHijaiyah : MonoBehaviour {
 							if(audioList[i].audioName!=null && !audio.isPlaying){
 							
 								audio.clip = audioList[i].audioName;
-								if(hijaiyahText!=null){
+								if(hijaiyahText!=null && hijaiyahString!=null){
 									// Names of six characters or more get the smaller font:
 									// "Lamalif" (7) is drawn at 30, "Alif" (4) at 40.
 									if(hijaiyahString[i].Length>=6){

@@ -56,15 +56,15 @@ public class ButtonNextPrev : MonoBehaviour {
 						StartCoroutine(playSoundThenOpenPage(currentPage));
 					}
 				}
-				
-				for(int j = 0;j<modes.Length;j++){
-					if(hit.collider.gameObject.name.Contains(modes[j].mode.name)){
-						if(Input.GetMouseButtonUp(0) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)){
-							currentPage = modes[j].page;
-							
-							StartCoroutine(Animate(hit.collider.gameObject.transform,0.1f,0.15f));
-							StartCoroutine(playSoundThenOpenPage(currentPage));
-						}
+			}
+			
+			for(int j = 0;j<modes.Length;j++){
+				if(hit.collider.gameObject.name.Contains(modes[j].mode.name)){
+					if(Input.GetMouseButtonUp(0) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)){
+						currentPage = modes[j].page;
+						
+						StartCoroutine(Animate(hit.collider.gameObject.transform,0.1f,0.15f));
+						StartCoroutine(playSoundThenOpenPage(currentPage));
 					}
 				}
 			}

@@ -111,8 +111,6 @@ public class ButtonNextPrevHijaiyah : MonoBehaviour
         if (hitRaycastGameobject.collider != null)
         {
 
-            // The mode loop sits inside the button loop, so a mode tap starts one coroutine per
-            // entry in button.
             for (int i = 0; i < button.Length; i++)
             {
                 //next and previous button to navigate panel
@@ -143,22 +141,22 @@ public class ButtonNextPrevHijaiyah : MonoBehaviour
 
                     }
                 }
+            }
 
-                for (int j = 0; j < modes.Length; j++)
+            for (int j = 0; j < modes.Length; j++)
+            {
+                //<summary>
+                // navigate to index
+                //</summary>
+                if (hitRaycastGameobject.collider.gameObject.name == modes[j].mode.name)
                 {
-                    //<summary>
-                    // navigate to index
-                    //</summary>
-                    if (hitRaycastGameobject.collider.gameObject.name == modes[j].mode.name)
+                    if (Input.GetMouseButtonUp(0) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended))
                     {
-                        if (Input.GetMouseButtonUp(0) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended))
-                        {
-                            // The page is not range-checked; it must lie between 1 and
-                            // maximumPage.
-                            currentPage = modes[j].page;
+                        // The page is not range-checked; it must lie between 1 and
+                        // maximumPage.
+                        currentPage = modes[j].page;
 
-                            StartCoroutine(playSoundThenOpenPage(ButtonNextPrevHijaiyah.currentPage));
-                        }
+                        StartCoroutine(playSoundThenOpenPage(ButtonNextPrevHijaiyah.currentPage));
                     }
                 }
             }
@@ -172,6 +170,7 @@ public class ButtonNextPrevHijaiyah : MonoBehaviour
     {
 
         // These scenes always show the Indonesian captions, whatever the language setting.
+        string[] stringTitle;
         if (Application.loadedLevelName.Contains("kasroh")
             || Application.loadedLevelName.Contains("fatkha")
             || Application.loadedLevelName.Contains("dumma")
@@ -179,17 +178,15 @@ public class ButtonNextPrevHijaiyah : MonoBehaviour
             || Application.loadedLevelName.Contains("Fatkhatain")
             || Application.loadedLevelName.Contains("Dummatain"))
         {
-            // This replaces the inspector's Latin array with a reference to the Indonesian one, so
-            // the original Latin strings are never shown.
-            stringTitleLatin = stringTitleIndo;
+            stringTitle = stringTitleIndo;
         }
         else if (LanguageSetting.language.Equals("English"))
         {
-            stringTitleLatin = stringTitleEnglish;
+            stringTitle = stringTitleEnglish;
         }
         else
         {
-            stringTitleLatin = stringTitleIndo;
+            stringTitle = stringTitleIndo;
         }
 
 
@@ -206,7 +203,7 @@ public class ButtonNextPrevHijaiyah : MonoBehaviour
 
             // Captions are indexed by page starting from 1, so each array needs maximumPage
             // entries.
-            GUI.Label(thisDevice, stringTitleLatin[currentPage - 1], buttonStyle);
+            GUI.Label(thisDevice, stringTitle[currentPage - 1], buttonStyle);
 
 
             if (useSubTitle)

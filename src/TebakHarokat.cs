@@ -26,6 +26,7 @@ public class TebakHarokat : MonoBehaviour {
 	private string stringSoal;
 	private string jawabanBenar;
 	private string jawabanUser;
+	private bool waitingNextSoal;
 	public string soalHijaiyahNamePrefix;
 	
 	private GameObject gameObjectTemp;
@@ -230,6 +231,11 @@ public class TebakHarokat : MonoBehaviour {
 	}
 	
 	IEnumerator playSoundThenGenerateSoal(){
+		// A tap again during the praise starts no second scoring.
+		if(waitingNextSoal){
+			yield break;
+		}
+		waitingNextSoal = true;
 		
 		int random = Random.Range(0,audioJawabanBenar.Length);
 		
@@ -242,6 +248,7 @@ public class TebakHarokat : MonoBehaviour {
 		scoreBenar++;
 		
 		audio.clip = audioClipDefault;
+		waitingNextSoal = false;
 		generateSoal();
 	}
 }

@@ -33,6 +33,7 @@ public class TebakHijaiyah : MonoBehaviour {
 	private string stringSoal;
 	private string jawabanBenar;
 	private string jawabanUser;	
+	private bool waitingNextSoal;
 	public string soalHijaiyahNamePrefix;		
 
 	private GameObject gameObjectTemp;		
@@ -169,9 +170,8 @@ public class TebakHijaiyah : MonoBehaviour {
 		RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 		if (hit.collider != null && availableAnswer.Contains(hit.collider.gameObject.name)) {			
 			// Checked every frame while the pointer is over an answer, so a release or a touch
-			// start fires once per tap; taps during the praise sound can start another coroutine
-			// and score again.
-			if (Input.GetMouseButtonUp(0) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)) {
+			// end fires once per tap.
+			if (Input.GetMouseButtonUp(0) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)) {
 				this.jawabanUser = hit.collider.gameObject.name;
 				
 				if (jawabanUser.Equals(jawabanBenar)) {					
@@ -285,6 +285,11 @@ public class TebakHijaiyah : MonoBehaviour {
 	}
 
 	private IEnumerator playSoundThenGenerateSoal() {
+		// A tap again during the praise starts no second scoring.
+		if (waitingNextSoal) {
+			yield break;
+		}
+		waitingNextSoal = true;
 		int random = Random.Range (0, audioJawabanBenar.Length);
 
 		audio.clip = audioJawabanBenar[random];		
@@ -294,6 +299,7 @@ public class TebakHijaiyah : MonoBehaviour {
 		
 		this.scoreBenar += 1;
 		audio.clip = audioClipDefault;		
+		waitingNextSoal = false;
 		this.generateSoal();	
 	}
 }

@@ -32,6 +32,7 @@ public class TebakSurat : MonoBehaviour {
 	private string stringSoal;
 	public string jawabanBenar;
 	private string jawabanUser;	
+	private bool waitingNextSoal;
 	public string soalHijaiyahNamePrefix;		
 
 	private GameObject gameObjectTemp;		
@@ -153,7 +154,7 @@ public class TebakSurat : MonoBehaviour {
 	void Update () {
 		RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 		if (hit.collider != null && availableAnswer.Contains(hit.collider.gameObject.name)) {			
-			if (Input.GetMouseButtonUp(0) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)) {
+			if (Input.GetMouseButtonUp(0) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)) {
 				this.jawabanUser = hit.collider.gameObject.name;
 				
 				if (jawabanUser.Equals(jawabanBenar)) {					
@@ -264,6 +265,11 @@ public class TebakSurat : MonoBehaviour {
 	}
 
 	private IEnumerator playSoundThenGenerateSoal() {
+		// A tap again during the praise starts no second scoring.
+		if (waitingNextSoal) {
+			yield break;
+		}
+		waitingNextSoal = true;
 		int random = Random.Range (0, audioJawabanBenar.Length);
 
 		audio.clip = audioJawabanBenar[random];		
@@ -273,6 +279,7 @@ public class TebakSurat : MonoBehaviour {
 		
 		this.scoreBenar += 1;
 		audio.clip = audioClipDefault;		
+		waitingNextSoal = false;
 		this.generateSoal();	
 	}
 }

@@ -31,6 +31,7 @@ public class TebakTajwid : MonoBehaviour {
 	private string stringSoal;
 	private string jawabanBenar;
 	private string jawabanUser;	
+	private bool waitingNextSoal;
 	public string soalHijaiyahNamePrefix;		
 
 	private GameObject gameObjectTemp;		
@@ -107,7 +108,7 @@ public class TebakTajwid : MonoBehaviour {
 	void Update () {
 		RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 		if (hit.collider != null && availableAnswer.Contains(hit.collider.gameObject.name)) {			
-			if (Input.GetMouseButtonUp(0) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)) {
+			if (Input.GetMouseButtonUp(0) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)) {
 				this.jawabanUser = hit.collider.gameObject.name;
 				
 				if (jawabanUser.Equals(jawabanBenar)) {					
@@ -214,6 +215,11 @@ public class TebakTajwid : MonoBehaviour {
 	}
 
 	private IEnumerator playSoundThenGenerateSoal() {
+		// A tap again during the praise starts no second scoring.
+		if (waitingNextSoal) {
+			yield break;
+		}
+		waitingNextSoal = true;
 		int random = Random.Range (0, audioJawabanBenar.Length);
 
 		audio.clip = audioJawabanBenar[random];		
@@ -222,6 +228,7 @@ public class TebakTajwid : MonoBehaviour {
 		
 		this.scoreBenar += 1;
 		audio.clip = audioClipDefault;		
+		waitingNextSoal = false;
 		this.generateSoal();	
 	}
 }

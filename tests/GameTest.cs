@@ -111,10 +111,12 @@ public abstract class GameTest
     }
 
     /// <summary>
-    /// Taps the right answer and waits through the praise.
+    /// Taps the right answer, taps it again during the praise, which must not score twice, and
+    /// waits through the praise.
     /// </summary>
     protected static void AnswerRight(MonoBehaviour quiz)
     {
+        Tap(Field<string>(quiz, "jawabanBenar"));
         Tap(Field<string>(quiz, "jawabanBenar"));
         Wait(1.2f);
     }

@@ -99,15 +99,18 @@ public class LearningTests : GameTest
         Wait(0.5f);
         Open("sub menu", "bahasa arab");
         Assert.True(Active("kata_1") && !Active("kata_2"));
-        Assert.Contains("Kitaabun: book", Labels());
+        Assert.Contains("Book", Labels());
+        Assert.Contains("Kitaabun", Labels());
         Tap("buttonNext");
         Wait(0.5f);
         Assert.True(Active("kata_2") && !Active("kata_1"));
-        Assert.Contains("Qalamun: pen", Labels());
+        Assert.Contains("Pen", Labels());
+        Assert.Contains("Qalamun", Labels());
         Tap("shortcut_baabun");
         Wait(0.5f);
         Assert.True(Active("kata_3") && !Active("kata_2"));
-        Assert.Contains("Baabun: door", Labels());
+        Assert.Contains("Door", Labels());
+        Assert.Contains("Baabun", Labels());
     }
 
     [Fact]
