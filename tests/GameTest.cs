@@ -116,8 +116,9 @@ public abstract class GameTest
     /// </summary>
     protected static void AnswerRight(MonoBehaviour quiz)
     {
-        Tap(Field<string>(quiz, "jawabanBenar"));
-        Tap(Field<string>(quiz, "jawabanBenar"));
+        string right = Field<string>(quiz, "jawabanBenar");
+        Tap(right);
+        Tap(right);
         Wait(1.2f);
     }
 
