@@ -53,7 +53,7 @@ public class MengenalHijaiyah : MonoBehaviour {
             //<summary>
             //Load every audio clip name
             //</summary>
-            audioList[i].name = audioIndo[i].name.ToString();
+            audioList[i].name = audioIndo[i].name;
 
             //<summary>
             //Load every audio clip

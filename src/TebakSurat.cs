@@ -130,7 +130,7 @@ public class TebakSurat : MonoBehaviour {
 		// pilihGanda walks wrong options 1 to 3 over the three non-correct slots; for example with
 		// correct answer "c", slots a, b, d show options 1, 2, 3 and slot c shows option 0.
 		for (int i = 0, pilihGanda = 1; i < availableAnswer.Length; i++) {			
-			if (!availableAnswer[i].ToString().Equals(jawabanBenar.ToString())) {
+			if (!availableAnswer[i].ToString().Equals(jawabanBenar)) {
 		        GUI.Label(new Rect(this.pilihanGandaPosition[i, 0], this.pilihanGandaPosition[i, 1], 200f, 300f), listSoal [nomorCurrentSoal, pilihGanda], guiStyle2);
 				pilihGanda += 1;
 			} else {
