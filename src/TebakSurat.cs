@@ -98,7 +98,7 @@ public class TebakSurat : MonoBehaviour {
 			soal [i].nomorCurrentSoal = "Nomor " + (i + 1);
 
 			// Randomize jawaban untuk reducing false positive by luck
-			int randomJawaban = Random.Range(0, 4);
+			int randomJawaban = Random.Range(0, availableAnswer.Length);
 			jawabanBenar = availableAnswer[randomJawaban].ToString();
 
 			soal[i].jawaban = jawabanBenar;
