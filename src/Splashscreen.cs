@@ -62,14 +62,14 @@ public class Splashscreen : MonoBehaviour {
         }
 
         // The cast truncates, so 2.9 shows as 2.
-        int timer2 = ((int)timer % 60);
+        int timerSeconds = ((int)timer % 60);
 
         GUIStyle buttonStyle = new GUIStyle();
         buttonStyle.alignment = TextAnchor.MiddleCenter;
         buttonStyle.normal.textColor = Color.black;
         buttonStyle.fontSize = 40;
 
-        GUI.Label(new Rect(600, 400, 100, 0), "Loading... " + timer2, buttonStyle);
+        GUI.Label(new Rect(600, 400, 100, 0), "Loading... " + timerSeconds, buttonStyle);
     }
 
 
